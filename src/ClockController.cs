@@ -22,7 +22,7 @@ public class ClockController : MonoBehaviour
 
         if (!twentyFour)
         {
-            digitalText.text = DateTime.Now.ToString("T");
+            digitalText.text = DateTime.Now.ToString("h:mm:ss tt");
         }
         else
         {

@@ -103,6 +103,10 @@ public class SceneController : MonoBehaviour
         }
 
         timeSet = DateTime.ParseExact(hourValue + ":" + minuteValue + ":" + secondValue, "HH:mm:ss", CultureInfo.InvariantCulture);
+        if (timeSet < DateTime.Now)
+        {
+            timeSet = timeSet.AddDays(1);
+        }
         timeHasBeenSet = true;
     }
    

@@ -32,14 +32,14 @@ public class ClockSceneTests
         double seconds = DateTime.Now.TimeOfDay.TotalSeconds;
         Assert.Equal(seconds / 120, -scene.hours.localRotation.z, 0.1);
         Assert.Equal(seconds / 10, -scene.minutes.localRotation.z, 0.1);
-        Assert.Equal(seconds * 6, -scene.seconds.localRotation.z, 1);
+        Assert.Equal(seconds * 6, -scene.seconds.localRotation.z, 1.0);
     }
 
     [Fact]
     public void DigitalTextShows12HourFormUntil24Clicked()
     {
-        CultureInfo.CurrentCulture = new CultureInfo("en-US");
-        AssertShowsNow("T");
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        AssertShowsNow("h:mm:ss tt");
         scene.Click("24");
         Assert.Equal("12", scene.twentyFourLabel.text);
         AssertShowsNow("HH:mm:ss");
@@ -62,9 +62,9 @@ public class ClockSceneTests
     public void AlarmSetFromTheDropdownsRingsOnceAfterItsTimeUntilOff()
     {
         scene.Frame();
-        scene.Click("alarm 7 5 45");
-        Assert.Equal(DateTime.Today.Add(new TimeSpan(7, 5, 45)), scene.scene.timeSet);
-        scene.scene.timeSet = DateTime.Now.AddMinutes(1);
+        DateTime past = DateTime.Now.AddSeconds(-1);
+        scene.Click($"alarm {past:H m s}");
+        Assert.Equal(past.AddDays(1).ToString(), scene.scene.timeSet.ToString());
         scene.Frame();
         Assert.Equal("100111100", Shown());
         scene.scene.timeSet = DateTime.Now;
